@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+namespace xlTap {
+    static class Program {
+        [STAThread]
+        static void Main() {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+namespace xlTap.Tests {
+    public class Form1Tests : IDisposable {
+        readonly Form1 form = new Form1();
+        readonly string tone = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xlTap.exe");
+
+        public Form1Tests() {
+            form.Show();
+        }
+
+        public void Dispose() {
+            form.Dispose();
+        }
+
+        Control Find(string name) {
+            return form.Controls[name];
+        }
+
+        void Click(string name) {
+            ((Button)Find(name)).PerformClick();
+        }
+
+        // Mono's file dialogs are forms of their own: a timer started before the click fires inside
+        // the dialog's loop, puts the path into the focused file-name box and presses Open or Save,
+        // or presses Cancel when there is no path.
+        void ClickAnswering(string name, string path) {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form);
+                if (dialog == null) {
+                    return;
+                }
+                timer.Stop();
+                if (path == null) {
+                    dialog.CancelButton.PerformClick();
+                } else {
+                    dialog.ActiveControl.Text = path;
+                    dialog.AcceptButton.PerformClick();
+                }
+            };
+            timer.Start();
+            Click(name);
+            timer.Dispose();
+        }
+
+        void Wait(int milliseconds) {
+            var clock = Stopwatch.StartNew();
+            while (clock.ElapsedMilliseconds < milliseconds) {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        [Fact]
+        public void StartsAndChoosesAnAudioFile() {
+            Assert.Equal("XLTap", form.Text);
+            Assert.Equal("Select Audio File", Find("lblAudioPath").Text);
+            Assert.True(Find("btnAudio").Enabled);
+            Assert.False(Find("btnPlay").Enabled || Find("btnTap").Enabled || Find("btnExport").Enabled);
+            ClickAnswering("btnAudio", tone);
+            Assert.Equal(tone, Find("lblAudioPath").Text);
+            Assert.True(Find("btnPlay").Enabled);
+        }
+
+        [Fact]
+        public void CancellingTheOpenDialogChoosesNothing() {
+            ClickAnswering("btnAudio", null);
+            Assert.Equal("Select Audio File", Find("lblAudioPath").Text);
+            Assert.False(Find("btnPlay").Enabled);
+        }
+    }
+}
