@@ -2,13 +2,14 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 namespace xlTap.Tests {
     public class Form1Tests : IDisposable {
         readonly Form1 form = new Form1();
-        readonly string tone = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xlTap.exe");
+        readonly string tone = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tone.mp3");
 
         public Form1Tests() {
             form.Show();
@@ -73,6 +74,51 @@ namespace xlTap.Tests {
             ClickAnswering("btnAudio", null);
             Assert.Equal("Select Audio File", Find("lblAudioPath").Text);
             Assert.False(Find("btnPlay").Enabled);
+        }
+    
+        [Fact]
+        public void PlayRunsTheClockAndStopHaltsIt() {
+            ClickAnswering("btnAudio", tone);
+            Click("btnPlay");
+            Assert.Equal("Stop", Find("btnPlay").Text);
+            Assert.Equal("# Taps: 0", Find("lblNumTaps").Text);
+            Assert.True(Find("btnTap").Enabled);
+            Assert.False(Find("btnAudio").Enabled || Find("btnExport").Enabled);
+            Assert.Same(Find("focusHolder"), form.ActiveControl);
+            Wait(300);
+            Assert.InRange(double.Parse(Find("lblTime").Text), 0.25, 5);
+            Assert.Equal("0:00", Find("lblHumanTime").Text);
+            Click("btnPlay");
+            string stoppedAt = Find("lblTime").Text;
+            Wait(100);
+            Assert.Equal("Play", Find("btnPlay").Text);
+            Assert.Equal(stoppedAt, Find("lblTime").Text);
+            Assert.False(Find("btnExport").Enabled);
+            Click("btnPlay");
+            Wait(50);
+            Assert.True(double.Parse(Find("lblTime").Text) < double.Parse(stoppedAt));
+            Click("btnPlay");
+        }
+
+        [Fact]
+        public void ClicksAndKeysRecordTaps() {
+            ClickAnswering("btnAudio", tone);
+            Click("btnPlay");
+            Wait(50);
+            Click("btnTap");
+            // A key reaches focusHolder's KeyDown as X's key events would; SendKeys finds no active
+            // window here.
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Find("focusHolder"), new object[] { new KeyEventArgs(Keys.A) });
+            Wait(50);
+            Assert.Equal("# Taps: 2", Find("lblNumTaps").Text);
+            Assert.Same(Find("btnTap"), form.ActiveControl);
+            Click("btnPlay");
+            Assert.True(Find("btnExport").Enabled);
+            Click("btnPlay");
+            Wait(50);
+            Assert.Equal("# Taps: 0", Find("lblNumTaps").Text);
+            Click("btnPlay");
         }
     }
 }
