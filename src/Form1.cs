@@ -90,11 +90,9 @@ namespace xlTap {
         private void btnExport_Click(object sender, EventArgs e) {
             sfdAudio.Filter = "TXT (.txt)|*.txt|All Files (*.*)|*.*";
             sfdAudio.FilterIndex = 1;
-            // Interval 0 always starts at 0.00. This inserts into timingMarks itself, so a second
-            // Export adds another "0.00" at the head.
-            timingMarks.AddFirst("0.00");
+            // Interval 0 always starts at 0.00, put in front of a copy so timingMarks stays as it is.
             if (sfdAudio.ShowDialog() == DialogResult.OK) {
-                string[] fromStart = timingMarks.ToArray<string>();
+                string[] fromStart = new[] { "0.00" }.Concat(timingMarks).ToArray<string>();
                 using (StreamWriter sw = new StreamWriter(sfdAudio.FileName)) {
                     // Writes one line per pair of adjacent marks, so N taps give N intervals, each
                     // ending at a tap. Marks "0.00", "1.2", "3.5" give "0.00→1.2 Tap 0" and

@@ -120,5 +120,49 @@ namespace xlTap.Tests {
             Assert.Equal("# Taps: 0", Find("lblNumTaps").Text);
             Click("btnPlay");
         }
+
+        void AssertReadyForANewFile() {
+            Assert.Equal("Select Audio File", Find("lblAudioPath").Text);
+            Assert.Equal("0:00", Find("lblHumanTime").Text);
+            Assert.Equal("# Taps: 0", Find("lblNumTaps").Text);
+            Assert.False(Find("btnExport").Enabled);
+            Assert.True(Find("btnAudio").Enabled);
+        }
+
+        [Fact]
+        public void ExportWritesOneLinePerTapAndResets() {
+            string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            ClickAnswering("btnAudio", tone);
+            Click("btnPlay");
+            Wait(50);
+            Click("btnTap");
+            string first = Find("lblTime").Text;
+            Wait(50);
+            Click("btnTap");
+            string second = Find("lblTime").Text;
+            Click("btnPlay");
+            ClickAnswering("btnExport", saved);
+            Assert.Equal(new[] { "0.00\t" + first + "\tTap 0", first + "\t" + second + "\tTap 1" },
+                File.ReadAllLines(saved));
+            AssertReadyForANewFile();
+            File.Delete(saved);
+        }
+
+        [Fact]
+        public void ExportAgainAfterACancelledExportHasNoDoubledHead() {
+            string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            ClickAnswering("btnAudio", tone);
+            Click("btnPlay");
+            Wait(50);
+            Click("btnTap");
+            string mark = Find("lblTime").Text;
+            Click("btnPlay");
+            ClickAnswering("btnExport", null);
+            AssertReadyForANewFile();
+            ClickAnswering("btnAudio", tone);
+            ClickAnswering("btnExport", saved);
+            Assert.Equal(new[] { "0.00\t" + mark + "\tTap 0" }, File.ReadAllLines(saved));
+            File.Delete(saved);
+        }
     }
 }
