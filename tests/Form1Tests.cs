@@ -75,7 +75,7 @@ namespace xlTap.Tests {
             Assert.Equal("Select Audio File", Find("lblAudioPath").Text);
             Assert.False(Find("btnPlay").Enabled);
         }
-    
+
         [Fact]
         public void PlayRunsTheClockAndStopHaltsIt() {
             ClickAnswering("btnAudio", tone);
