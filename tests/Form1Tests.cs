@@ -58,6 +58,18 @@ namespace xlTap.Tests {
             }
         }
 
+        void PlayTone() {
+            ClickAnswering("btnAudio", tone);
+            Click("btnPlay");
+            Wait(50);
+        }
+
+        // Returns the clock's text, which the tap records as its mark.
+        string Tap() {
+            Click("btnTap");
+            return Find("lblTime").Text;
+        }
+
         [Fact]
         public void StartsAndChoosesAnAudioFile() {
             Assert.Equal("XLTap", form.Text);
@@ -78,8 +90,7 @@ namespace xlTap.Tests {
 
         [Fact]
         public void PlayRunsTheClockAndStopHaltsIt() {
-            ClickAnswering("btnAudio", tone);
-            Click("btnPlay");
+            PlayTone();
             Assert.Equal("Stop", Find("btnPlay").Text);
             Assert.Equal("# Taps: 0", Find("lblNumTaps").Text);
             Assert.True(Find("btnTap").Enabled);
@@ -102,10 +113,8 @@ namespace xlTap.Tests {
 
         [Fact]
         public void ClicksAndKeysRecordTaps() {
-            ClickAnswering("btnAudio", tone);
-            Click("btnPlay");
-            Wait(50);
-            Click("btnTap");
+            PlayTone();
+            Tap();
             // A key reaches focusHolder's KeyDown as X's key events would; SendKeys finds no active
             // window here.
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -132,14 +141,10 @@ namespace xlTap.Tests {
         [Fact]
         public void ExportWritesOneLinePerTapAndResets() {
             string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            ClickAnswering("btnAudio", tone);
-            Click("btnPlay");
+            PlayTone();
+            string first = Tap();
             Wait(50);
-            Click("btnTap");
-            string first = Find("lblTime").Text;
-            Wait(50);
-            Click("btnTap");
-            string second = Find("lblTime").Text;
+            string second = Tap();
             Click("btnPlay");
             ClickAnswering("btnExport", saved);
             Assert.Equal(new[] { "0.00\t" + first + "\tTap 0", first + "\t" + second + "\tTap 1" },
@@ -151,11 +156,8 @@ namespace xlTap.Tests {
         [Fact]
         public void ExportAgainAfterACancelledExportHasNoDoubledHead() {
             string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            ClickAnswering("btnAudio", tone);
-            Click("btnPlay");
-            Wait(50);
-            Click("btnTap");
-            string mark = Find("lblTime").Text;
+            PlayTone();
+            string mark = Tap();
             Click("btnPlay");
             ClickAnswering("btnExport", null);
             AssertReadyForANewFile();
