@@ -136,10 +136,10 @@ namespace xlTap {
 
         private void focusHolder_KeyDown_1(object sender, KeyEventArgs e) {
             // Key taps land in focusHolder. Clearing it stops typed keys from piling up in the
-            // box, and the focus then moves to btnTap.
+            // box, and the focus stays in it for the next key.
             recordTap();
             focusHolder.Clear();
-            btnTap.Focus();
+            focusHolder.Focus();
         }
     }
 }

@@ -114,14 +114,15 @@ namespace xlTap.Tests {
         [Fact]
         public void ClicksAndKeysRecordTaps() {
             PlayTone();
+            // Each key reaches the focused control's KeyDown as X's key events would; SendKeys
+            // finds no active window here.
+            for (int i = 0; i < 2; i++) {
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form.ActiveControl, new object[] { new KeyEventArgs(Keys.A) });
+            }
             Tap();
-            // A key reaches focusHolder's KeyDown as X's key events would; SendKeys finds no active
-            // window here.
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Find("focusHolder"), new object[] { new KeyEventArgs(Keys.A) });
             Wait(50);
-            Assert.Equal("# Taps: 2", Find("lblNumTaps").Text);
-            Assert.Same(Find("btnTap"), form.ActiveControl);
+            Assert.Equal("# Taps: 3", Find("lblNumTaps").Text);
             Click("btnPlay");
             Assert.True(Find("btnExport").Enabled);
             Click("btnPlay");
