@@ -101,6 +101,9 @@ namespace xlTap {
                         sw.WriteLine(String.Format("{0}\t{1}\t{2}", fromStart[i], fromStart[i + 1], "Tap " + i));
                     }
                 }
+            } else {
+                // Cancelled: the marks, the file and Export stay, so the taps can still be saved.
+                return;
             }
             // Clearing the file name disables Play through buttonMaintenance until a new file is
             // chosen.

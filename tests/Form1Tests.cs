@@ -155,14 +155,14 @@ namespace xlTap.Tests {
         }
 
         [Fact]
-        public void ExportAgainAfterACancelledExportHasNoDoubledHead() {
+        public void CancellingExportKeepsTheTapsForAnotherExport() {
             string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             PlayTone();
             string mark = Tap();
             Click("btnPlay");
             ClickAnswering("btnExport", null);
-            AssertReadyForANewFile();
-            ClickAnswering("btnAudio", tone);
+            Assert.Equal(tone, Find("lblAudioPath").Text);
+            Assert.True(Find("btnExport").Enabled);
             ClickAnswering("btnExport", saved);
             Assert.Equal(new[] { "0.00\t" + mark + "\tTap 0" }, File.ReadAllLines(saved));
             File.Delete(saved);
