@@ -57,6 +57,7 @@ namespace xlTap {
             } else {
                 waveOutDevice.Stop();
                 waveOutDevice.Dispose();
+                audioFileReader.Dispose();
                 btnPlay.Text = "Play";
                 stopWatch.Stop();
                 timer.Stop();
