@@ -68,7 +68,7 @@ namespace xlTap {
         private void timer_Tick(object sender, EventArgs e) {
             // Elapsed time comes from the stopwatch, not the audio reader's position, so it counts
             // from the Play click.
-            double elapsedSeconds = Math.Round(Convert.ToDouble(stopWatch.Elapsed.TotalMilliseconds / 1000.0),3);
+            double elapsedSeconds = Math.Round(stopWatch.Elapsed.TotalMilliseconds / 1000.0,3);
             lblTime.Text = elapsedSeconds.ToString();
             lblNumTaps.Text = "# Taps: " + timingMarks.Count();
             // The cast drops the fraction, so 61.9 s shows as 1:01.
