@@ -29,7 +29,7 @@ namespace xlTap {
             this.btnExport = new System.Windows.Forms.Button();
             this.btnTap = new System.Windows.Forms.Button();
             this.ofdAudio = new System.Windows.Forms.OpenFileDialog();
-            this.sfdAudio = new System.Windows.Forms.SaveFileDialog();
+            this.sfdExport = new System.Windows.Forms.SaveFileDialog();
             this.btnPlay = new System.Windows.Forms.Button();
             this.timer = new System.Windows.Forms.Timer(this.components);
             this.lblTime = new System.Windows.Forms.Label();
@@ -169,7 +169,7 @@ namespace xlTap {
         private System.Windows.Forms.Button btnExport;
         private System.Windows.Forms.Button btnTap;
         private System.Windows.Forms.OpenFileDialog ofdAudio;
-        private System.Windows.Forms.SaveFileDialog sfdAudio;
+        private System.Windows.Forms.SaveFileDialog sfdExport;
         private System.Windows.Forms.Button btnPlay;
         private System.Windows.Forms.Timer timer;
         private System.Windows.Forms.Label lblTime;

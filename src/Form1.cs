@@ -89,12 +89,12 @@ namespace xlTap {
         }
 
         private void btnExport_Click(object sender, EventArgs e) {
-            sfdAudio.Filter = "TXT (.txt)|*.txt|All Files (*.*)|*.*";
-            sfdAudio.FilterIndex = 1;
+            sfdExport.Filter = "TXT (.txt)|*.txt|All Files (*.*)|*.*";
+            sfdExport.FilterIndex = 1;
             // Interval 0 always starts at 0.00, put in front of a copy so timingMarks stays as it is.
-            if (sfdAudio.ShowDialog() == DialogResult.OK) {
+            if (sfdExport.ShowDialog() == DialogResult.OK) {
                 string[] fromStart = new[] { "0.00" }.Concat(timingMarks).ToArray<string>();
-                using (StreamWriter sw = new StreamWriter(sfdAudio.FileName)) {
+                using (StreamWriter sw = new StreamWriter(sfdExport.FileName)) {
                     // Writes one line per pair of adjacent marks, so N taps give N intervals, each
                     // ending at a tap. Marks "0.00", "1.2", "3.5" give "0.00→1.2 Tap 0" and
                     // "1.2→3.5 Tap 1".
@@ -118,7 +118,7 @@ namespace xlTap {
             // enable Export again.
             btnExport.Enabled = false;
             btnAudio.Enabled = true;
-            sfdAudio.FileName = "";
+            sfdExport.FileName = "";
         }
 
         private void Form1_Load(object sender, EventArgs e) {
